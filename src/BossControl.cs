@@ -210,8 +210,7 @@ public class BossControl : MonoBehaviour {
 		if (_hp > 0) {
 			_hp -= dame;
 			_mau.Change (_hp / hp);
-			// Exact comparison: the die state is set only when _hp lands on 0.
-			if (_hp == 0) {
+			if (_hp <= 0) {
 				_isdie = true;
 				_ani.Play ("hit",0,0);
 			}
