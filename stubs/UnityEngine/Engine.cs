@@ -46,16 +46,14 @@ namespace UnityEngine {
 		public static void Step () {
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
-			if (nextScene != null) Load ();
-			down = nextDown; up = nextUp;
-			nextDown = new HashSet<KeyCode> (); nextUp = new HashSet<KeyCode> ();
 			Action[] answers = later.ToArray ();
 			later.Clear ();
 			foreach (Action answer in answers) answer ();
-			foreach (MonoBehaviour b in Active<MonoBehaviour> ()) {
-				if (!b.awoken) { b.awoken = true; Call (b, "Awake"); }
+			if (nextScene != null) Load ();
+			down = nextDown; up = nextUp;
+			nextDown = new HashSet<KeyCode> (); nextUp = new HashSet<KeyCode> ();
+			foreach (MonoBehaviour b in Active<MonoBehaviour> ())
 				if (!b.started && b.gameObject.activeInHierarchy) { b.started = true; Call (b, "Start"); }
-			}
 			foreach (MonoBehaviour b in Active<MonoBehaviour> ())
 				if (b.started && b.gameObject.activeInHierarchy) Call (b, "Update");
 			foreach (var i in invokes.Where (i => i.at <= Time.time).OrderBy (i => i.at).ToList ())
