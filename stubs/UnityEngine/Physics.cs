@@ -23,7 +23,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// A solid 3D box, reported to OnCollisionEnter when it starts to overlap another.
+	/// A solid 3D box, measured in the scene's plane, reported to OnCollisionEnter when it starts to overlap another.
 	/// </summary>
 	public class BoxCollider : Component {
 		public Vector2 size = new Vector2 (1, 1);
