@@ -9,17 +9,19 @@ static class Program {
 	static void Main (string[] args) {
 		Scenes.Start (args.Length > 0 ? args[0] : "0");
 		string line;
+		KeyCode key;
 		while (!Engine.quit && (line = Console.ReadLine ()) != null) {
 			string[] words = line.Trim ().Split (' ', 2);
 			string arg = words.Length > 1 ? words[1].Trim () : "";
 			switch (words[0]) {
 			case "wait": Engine.Run (float.Parse (arg, CultureInfo.InvariantCulture)); break;
-			case "hold": Engine.Hold (Key (arg)); break;
-			case "release": Engine.Release (Key (arg)); break;
+			case "hold": if (Key (arg, out key)) Engine.Hold (key); break;
+			case "release": if (Key (arg, out key)) Engine.Release (key); break;
 			case "press":
-				Engine.Hold (Key (arg));
+				if (!Key (arg, out key)) break;
+				Engine.Hold (key);
 				Engine.Step ();
-				Engine.Release (Key (arg));
+				Engine.Release (key);
 				Engine.Step ();
 				break;
 			case "click": Click (arg); break;
@@ -30,11 +32,13 @@ static class Program {
 		}
 	}
 
-	static KeyCode Key (string name) {
-		KeyCode key;
-		if (Enum.TryParse (name, true, out key) || Enum.TryParse (name + "Arrow", true, out key)) return key;
+	/// <summary>
+	/// The key of that name, with or without "Arrow"; an unknown name is told, not taken for another key.
+	/// </summary>
+	static bool Key (string name, out KeyCode key) {
+		if (Enum.TryParse (name, true, out key) || Enum.TryParse (name + "Arrow", true, out key)) return true;
 		Console.WriteLine ("keys: " + string.Join (", ", Enum.GetNames<KeyCode> ()));
-		return key;
+		return false;
 	}
 
 	/// <summary>
