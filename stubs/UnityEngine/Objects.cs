@@ -9,8 +9,8 @@ namespace UnityEngine {
 		public string name;
 
 		public static T Instantiate<T> (T original) where T : Object {
-			GameObject go = (GameObject)(Object)original;
-			return (T)(Object)Engine.Clone (go, go.transform.position, go.transform.rotation);
+			Transform t = ((GameObject)(Object)original).transform;
+			return Instantiate (original, t.position, t.rotation);
 		}
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object {
 			return (T)(Object)Engine.Clone ((GameObject)(Object)original, position, rotation);
