@@ -15,10 +15,9 @@ public class MA_EnemyOne : MonoBehaviour
 
         trans = transform;
 
-        // Both speeds are per-frame steps taken from Awake's deltaTime, so later movement scales
-        // with frame rate, not time.
-        speed = Random.Range((-3), (-8)) * Time.deltaTime;
-        horizSpeed = Random.Range((-3), 3) * Time.deltaTime;
+        // Both speeds are units a second; Update scales them by each frame's deltaTime.
+        speed = Random.Range((-3), (-8));
+        horizSpeed = Random.Range((-3), 3);
     }
 
     void OnCollisionEnter(Collision collision)
@@ -31,8 +30,8 @@ public class MA_EnemyOne : MonoBehaviour
     {
         Vector3 pos = trans.position;
         {
-            pos.x += horizSpeed;
-            pos.y += speed;
+            pos.x += horizSpeed * Time.deltaTime;
+            pos.y += speed * Time.deltaTime;
         }
         trans.position = pos;
 

@@ -169,7 +169,9 @@ public class PlayerControl : MonoBehaviour {
 						_ani.Play ("run",0,0f);
 						stt = status.run;
 			transform.eulerAngles = new Vector3(0,180,0);
-				}
+				} else if (stt == status.run && !_isMoveRight) {
+			transform.eulerAngles = new Vector3(0,180,0);
+		}
 	}
 	public void UpLeftMove(){
 		_isMoveLeft = false;
@@ -184,6 +186,8 @@ public class PlayerControl : MonoBehaviour {
 		if (stt == status.idle) {
 			_ani.Play ("run",0,0f);
 			stt = status.run;
+			transform.eulerAngles = new Vector3(0,0,0);
+		} else if (stt == status.run && !_isMoveLeft) {
 			transform.eulerAngles = new Vector3(0,0,0);
 		}
 	}
@@ -242,9 +246,8 @@ public class PlayerControl : MonoBehaviour {
 			stt = status.run;
 			transform.eulerAngles = new Vector3(0,180,0);
 		}
-				// Vertical input forces run even from attack or hit state, unlike the horizontal
-				// checks.
-				if (_isMoveUp || _isMoveDown) {
+				// Vertical input starts the run only from idle, like the horizontal checks.
+				if ((_isMoveUp || _isMoveDown) && stt==status.idle) {
 						_ani.Play ("run",0,0f);
 						stt = status.run;
 				}

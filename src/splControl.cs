@@ -30,6 +30,7 @@ public class splControl : MonoBehaviour {
 
 	IEnumerator RunGameonNetWorkError(){
 		yield return new WaitForSeconds (6);
+		sdkControl.onFinish -= HandleOnFinish;
 		SceneManager.LoadScene (1);
 	}
 	IEnumerator StartGame(){

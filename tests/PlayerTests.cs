@@ -31,6 +31,14 @@ public class PlayerTests : GameTest {
 		player._isMission = false;
 		Engine.Run (0.5f);
 		Assert.True (cam.position.x > 1);
+		Engine.Release (KeyCode.RightArrow);
+		Engine.Hold (KeyCode.UpArrow);
+		Engine.Step ();
+		float x = player.transform.position.x;
+		Engine.Hold (KeyCode.LeftArrow);
+		Engine.Run (0.5f);
+		Assert.Equal (180, player.transform.eulerAngles.y);
+		Assert.True (player.transform.position.x < x);
 	}
 
 	[Fact]
@@ -46,6 +54,17 @@ public class PlayerTests : GameTest {
 		Assert.Equal ("attack3", Clip (player));
 		Engine.Run (0.5f);
 		Assert.Equal ("idle", Clip (player));
+		Press (KeyCode.Space);
+		Assert.Equal ("attack1", Clip (player));
+		Engine.Run (0.5f);
+		Engine.Hold (KeyCode.UpArrow);
+		Engine.Hold (KeyCode.RightArrow);
+		Press (KeyCode.Space);
+		Engine.Release (KeyCode.RightArrow);
+		Engine.Step ();
+		Assert.Equal ("attack1", Clip (player));
+		Engine.Run (0.5f);
+		Assert.Equal ("run", Clip (player));
 		Press (KeyCode.Space);
 		Assert.Equal ("attack1", Clip (player));
 	}
