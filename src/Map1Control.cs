@@ -28,13 +28,13 @@ public class Map1Control : MonoBehaviour {
 				// Odd lengths split low: Length 5 spawns indexes 0–1 first, then 2–4.
 				for (int i = 0; i < Pos1.Length / 2; i++) {
 					// Offsets are relative to the camera's x and world y 0.
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos1 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos1 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 			} else {
 				GameManager.Instance._isFinish = 0;
 				for (int i = Pos1.Length / 2; i < Pos1.Length; i++) {
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos1 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos1 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 				// Advances only after the second half spawns. Reaching 3 makes CheckMission show
@@ -45,13 +45,13 @@ public class Map1Control : MonoBehaviour {
 			if (GameManager.Instance._isFinish == 0) {
 				GameManager.Instance._isFinish++;
 				for (int i = 0; i < Pos2.Length / 2; i++) {
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos2 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos2 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 			} else {
 				GameManager.Instance._isFinish = 0;
 				for (int i = Pos2.Length / 2; i < Pos2.Length; i++) {
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos2 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos2 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 				GameManager.Instance.mission += 1;
@@ -60,13 +60,13 @@ public class Map1Control : MonoBehaviour {
 			if (GameManager.Instance._isFinish == 0) {
 				GameManager.Instance._isFinish++;
 				for (int i = 0; i < Pos3.Length / 2; i++) {
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos3 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos3 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 			} else {
 				GameManager.Instance._isFinish = 0;
 				for (int i = Pos3.Length / 2; i < Pos3.Length; i++) {
-					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos3 [i], Quaternion.identity) as GameObject;
+					GameObject enemy = Instantiate (Enemy, new Vector2 (Camera.main.transform.position.x, 0) + Pos3 [i], Quaternion.identity);
 					GameManager.Instance.ListEnemy.Add (enemy);
 				}
 				GameManager.Instance.mission += 1;

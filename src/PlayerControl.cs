@@ -135,7 +135,7 @@ public class PlayerControl : MonoBehaviour {
 			}
 	}
 	void CheckSkill(){
-		GameObject skill = Instantiate (SkilObj,SkillPos.position,Quaternion.identity) as GameObject;
+		GameObject skill = Instantiate (SkilObj,SkillPos.position,Quaternion.identity);
 		// The projectile faces opposite to the player while moving along the player's right at
 		// speed 12.
 		skill.transform.right = -transform.right;

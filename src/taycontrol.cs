@@ -41,7 +41,7 @@ public class taycontrol : MonoBehaviour {
 		if (count == 0) {
 						Invoke ("ChangDir", 1f);
 						count++;
-						tamObj = Instantiate (tam) as GameObject;
+						tamObj = Instantiate (tam);
 						// The marker lands within 2 units of the camera in x, y in -1.5..0.5.
 						tamObj.transform.position = new Vector3 (Camera.main.transform.position.x + Random.Range (-2f, 2f), Random.Range (-1.5f, 0.5f), transform.position.y);
 						transform.eulerAngles = new Vector3 (0, 0, 180);
