@@ -13,17 +13,17 @@ public class EnemyControl : MonoBehaviour {
 	public status stt;
 	void Start () {
 		Move ();
-		// Integer Range excludes the max. For example, loadedLevel 3 gives kk 1 or 2. After
+		// Integer Range excludes the max. For example, loadedLevel 3 gives enemyType 1 or 2. After
 		// clamping to 0–3, hp runs from 3 to 6.
-		int kk = UnityEngine.Random.Range (Application.loadedLevel-2, Application.loadedLevel);
-		if (kk > 3) {
-			kk = 3;
+		int enemyType = UnityEngine.Random.Range (Application.loadedLevel-2, Application.loadedLevel);
+		if (enemyType > 3) {
+			enemyType = 3;
 		}
-		if (kk<0) {
-			kk = 0;
+		if (enemyType<0) {
+			enemyType = 0;
 		}
-		_ani.SetFloat ("enemy", kk);
-		hp = 3 + kk;
+		_ani.SetFloat ("enemy", enemyType);
+		hp = 3 + enemyType;
 	}
 	
 	// Update is called once per frame

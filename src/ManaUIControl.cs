@@ -10,8 +10,8 @@ public class ManaUIControl : MonoBehaviour {
 		// Sets x, then refills 0 to 1 over 10 s, also writing PlayerControl mana.
 		LeanTween.value (gameObject, ChangMana, 0, 1, 10f);
 	}
-	void ChangMana(float a){
-		PlayerControl.Instance.manal = a;
-		Mau.fillAmount = a;
+	void ChangMana(float mana){
+		PlayerControl.Instance.manal = mana;
+		Mau.fillAmount = mana;
 	}
 }

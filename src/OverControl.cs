@@ -17,11 +17,11 @@ public class OverControl : MonoBehaviour {
 		bannerAd.showBanner (2);
 
 	}
-	public void init(int a){
+	public void init(int result){
 		// Pauses play; every button handler below restores timeScale to 1.
 		Time.timeScale = 0f;
 		// 0 shows the win label and Next; any other value shows the lose label and hides Next.
-		if (a == 0) {
+		if (result == 0) {
 						lb[0].SetActive(true);
 						lb[1].SetActive(false);
 						if(nect!=null)
